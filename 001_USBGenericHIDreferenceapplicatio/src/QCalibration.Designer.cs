@@ -52,7 +52,7 @@ namespace USB_Generic_HID_reference_application {
         /// </summary>
         internal static string Connect_USB_receiver_to_a_computer {
             get {
-                return ResourceManager.GetString("Connect USB receiver to a computer", resourceCulture);
+                return ResourceManager.GetString("Connect_USB_receiver_to_a_computer", resourceCulture);
             }
         }
         

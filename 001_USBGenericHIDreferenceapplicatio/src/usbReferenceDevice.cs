@@ -13,7 +13,7 @@ using usbGenericHidCommunications;
 
 namespace USB_Generic_HID_reference_application
 {
-    internal class usbReferenceDevice : usbGenericHidCommunication
+    internal partial class usbReferenceDevice : usbGenericHidCommunication
     {
         /// <summary>
         /// vid and pid go unchanged to the base constructor; this class adds no fields of its own.
