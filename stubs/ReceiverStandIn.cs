@@ -97,7 +97,6 @@ namespace ReceiverStandIn
                 if (command == 0x20)
                 {
                     Thread.Sleep(pauseMs);
-                    reply = (byte[])reply.Clone();
                     reply[1] = 0x21;
                     Send(stream, "sends", reply);
                 }

@@ -34,7 +34,7 @@ namespace Calibration.Tests
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             System.Environment.SetEnvironmentVariable("USB_RECEIVER_PORT", ((IPEndPoint)listener.LocalEndpoint).Port.ToString());
-            Task receiver = Answer(listener, 0x01, 0x00);
+            Answer(listener, 0x01, 0x00);
             var device = new usbReferenceDevice(1240, 60557);
             device.findTargetDevice();
             Assert.True(device.isDeviceAttached);
