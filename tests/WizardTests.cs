@@ -137,6 +137,22 @@ namespace Calibration.Tests
         }
 
         [Fact]
+        public void Button1_AfterALocation_KeepsItsValues()
+        {
+            using (var wizard = new Wizard())
+            {
+                wizard.Tick();
+                wizard.Click("jalkaVasen");
+                string[] location = wizard.Received;
+                wizard.Click("button1");
+                wizard.Tick();
+                wizard.Click("button1");
+                wizard.TickThrough(3);
+                Assert.Equal(location, wizard.Received);
+            }
+        }
+
+        [Fact]
         public void HorizontalCalibration_ShowsTheSuccess_AndGoesOn()
         {
             using (var wizard = new Wizard())

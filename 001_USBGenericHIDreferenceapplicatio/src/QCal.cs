@@ -39,6 +39,11 @@ namespace USB_Generic_HID_reference_application
         /// </summary>
         bool pieleenMeni = false;
         /// <summary>
+        /// Set by every location button; while it holds, button1_Click keeps the values that the
+        /// chosen location sent instead of restoring the defaults.
+        /// </summary>
+        bool locationChosen = false;
+        /// <summary>
         /// Source of all wizard texts; GetString with no culture argument reads the thread's
         /// CurrentUICulture, so the culture has to be set before any lookup.
         /// </summary>
@@ -205,8 +210,7 @@ namespace USB_Generic_HID_reference_application
                     ohjeTeksti.Text = m_resourceManger.GetString("Instruction_text_full");
 
                     // Stopped again so the instructions stay until the user presses button1, now
-                    // relabelled; that click calls restore_defaults and setFilter once more before
-                    // restarting the timer at i = 2.
+                    // relabelled; that click restarts the timer at i = 2.
                     timer1.Enabled = false;
                     button1.Enabled = true;
                     button1.Visible = true;
@@ -347,11 +351,13 @@ namespace USB_Generic_HID_reference_application
         private void button1_Click(object sender, EventArgs e)
         {
             // Set the calibration parameters approperiately. 
-            theReferenceUsbDevice.restore_defaults();   // Reset the calibration parameters so that the calibration works always. 
-            // Runs on every click of button1, including the Lets_start click from case 1, so
-            // restore_defaults and setFilter are called again after any location button was
-            // chosen.
-            theReferenceUsbDevice.setFilter(0, 0);      // Without accelerometer.
+            // Only when no location button was chosen, so that neither this click nor the
+            // Lets_start click from case 1 discards the values a location sent.
+            if (!locationChosen)
+            {
+                theReferenceUsbDevice.restore_defaults();   // Reset the calibration parameters so that the calibration works always. 
+                theReferenceUsbDevice.setFilter(0, 0);      // Without accelerometer.
+            }
             // Restarting the timer continues at the current i: 1 when clicked on the location
             // screen, 2 after the Lets_start click.
             timer1.Enabled = true;                     // Then start the timer.
@@ -390,6 +396,7 @@ namespace USB_Generic_HID_reference_application
             this.kasiOikea.BackColor = System.Drawing.SystemColors.Control;
             this.jalkaOikea.BackColor = System.Drawing.SystemColors.Control;
             this.jalkaVasen.BackColor = System.Drawing.SystemColors.Control;
+            locationChosen = true;
         }
         
 
@@ -421,6 +428,7 @@ namespace USB_Generic_HID_reference_application
             this.kasiVasen.BackColor = System.Drawing.SystemColors.Control;
             this.jalkaOikea.BackColor = System.Drawing.SystemColors.Control;
             this.jalkaVasen.BackColor = System.Drawing.SystemColors.Control;
+            locationChosen = true;
         }
 
         
@@ -452,6 +460,7 @@ namespace USB_Generic_HID_reference_application
             this.kasiVasen.BackColor = System.Drawing.SystemColors.Control;
             this.kasiOikea.BackColor = System.Drawing.SystemColors.Control;
             this.jalkaVasen.BackColor = System.Drawing.SystemColors.Control;
+            locationChosen = true;
         }
 
         
@@ -484,6 +493,7 @@ namespace USB_Generic_HID_reference_application
             this.kasiOikea.BackColor = System.Drawing.SystemColors.Control;
             this.jalkaOikea.BackColor = System.Drawing.SystemColors.Control;
             this.jalkaVasen.BackColor = System.Drawing.SystemColors.Control;
+            locationChosen = true;
         }
         
         
@@ -515,6 +525,7 @@ namespace USB_Generic_HID_reference_application
             this.kasiOikea.BackColor = System.Drawing.SystemColors.Control;
             this.jalkaOikea.BackColor = System.Drawing.SystemColors.Control;
             this.jalkaVasen.BackColor = System.Drawing.SystemColors.Control;
+            locationChosen = true;
         }
 
         /// <summary>
@@ -545,6 +556,7 @@ namespace USB_Generic_HID_reference_application
             this.kasiVasen.BackColor = System.Drawing.SystemColors.Control;
             this.kasiOikea.BackColor = System.Drawing.SystemColors.Control;
             this.jalkaOikea.BackColor = System.Drawing.SystemColors.Control;
+            locationChosen = true;
         }
 
 

@@ -402,6 +402,13 @@ namespace USB_Generic_HID_reference_application
             dataToDevice[0] = 0x00;
             dataToDevice[1] = 0x10;         // Device application -> COLLECT_DEBUG
             
+            bool success = this.writeRawReportToDevice(dataToDevice);
+
+            if (success)
+            {
+                success = this.readSingleReportFromDevice(ref dataFromDevice);
+            }
+
             if (dataFromDevice[1] == 0x00) return string.Empty;
             else
             {

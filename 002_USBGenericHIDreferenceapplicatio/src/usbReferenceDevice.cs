@@ -29,15 +29,15 @@ namespace USB_Generic_HID_reference_application
 
                 if (receivedReport[1] == 0x01) success = true;
             }
-            //Read reports until the value arrives
+            //Read reports until the value arrives or a read fails
             if (success)
             {
                 success = readSingleReportFromDevice(ref receivedReport);
-                while (receivedReport[1] != 0xF1)
+                while (success && receivedReport[1] != 0xF1)
                 {
                     success = readSingleReportFromDevice(ref receivedReport);
                 }
-                return (receivedReport[4] << 8 | receivedReport[3]);
+                return success ? (receivedReport[4] << 8 | receivedReport[3]) : 0xFF;
             }
             else if (receivedReport[1] == 0x00) return 0xFF;
             else return (receivedReport[4] << 8 | receivedReport[3]);
@@ -65,15 +65,15 @@ namespace USB_Generic_HID_reference_application
 
                 if (receivedReport[1] == 0x01) success = true;
             }
-            //Read reports until the value arrives
+            //Read reports until the value arrives or a read fails
             if (success)
             {
                 success = readSingleReportFromDevice(ref receivedReport);
-                while (receivedReport[1] != 0x31)
+                while (success && receivedReport[1] != 0x31)
                 {
                     success = readSingleReportFromDevice(ref receivedReport);
                 }
-                return (receivedReport[2] << 8 | receivedReport[3]);
+                return success ? (receivedReport[2] << 8 | receivedReport[3]) : 0xFF;
             }
             else if (receivedReport[1] == 0x00) return 0xFF;
             else return (receivedReport[2] << 8 | receivedReport[3]);
