@@ -265,7 +265,7 @@ namespace USB_Generic_HID_reference_application
                         timer1.Enabled = true;
                         // The green arrow replaces the orange one as the success sign and stays
                         // until case 11 hides it.
-                        pictureBox2.Image = USB_Generic_HID_reference_application.Properties.Resources.nuoli_oikea_vihre_ñ;
+                        pictureBox2.Image = USB_Generic_HID_reference_application.Properties.Resources.nuoli_oikea_vihrea;
                         ohjeTeksti.Text = m_resourceManger.GetString("Good_Setting_the_horizontal_movement_was_successful");
 
 
@@ -302,7 +302,7 @@ namespace USB_Generic_HID_reference_application
                         // Things went the right way i.e. the movement was downwards
                         // Setting of the rotation have been set and is accepted.
                         // Set the texts and images for the testing are done. 
-                        pictureBox2.Image = USB_Generic_HID_reference_application.Properties.Resources.nuoli_alas_vihre_ñ;
+                        pictureBox2.Image = USB_Generic_HID_reference_application.Properties.Resources.nuoli_alas_vihrea;
                         ohjeTeksti.Text = m_resourceManger.GetString("Setting_the_vertical_movement_was_successfull");
                         // Balances the Cursor.Hide from case 3 so the pointer is visible for the
                         // finish button.

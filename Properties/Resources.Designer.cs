@@ -69,16 +69,16 @@ namespace USB_Generic_HID_reference_application.Properties {
             }
         }
         
-        internal static System.Drawing.Bitmap nuoli_oikea_vihre_ñ {
+        internal static System.Drawing.Bitmap nuoli_oikea_vihrea {
             get {
-                object obj = ResourceManager.GetObject("nuoli_oikea_vihre_ñ", resourceCulture);
+                object obj = ResourceManager.GetObject("nuoli_oikea_vihrea", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap nuoli_alas_vihre_ñ {
+        internal static System.Drawing.Bitmap nuoli_alas_vihrea {
             get {
-                object obj = ResourceManager.GetObject("nuoli_alas_vihre_ñ", resourceCulture);
+                object obj = ResourceManager.GetObject("nuoli_alas_vihrea", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
