@@ -34,11 +34,6 @@ namespace USB_Generic_HID_reference_application
         /// </summary>
         int i = 0;
         /// <summary>
-        /// Holds the result of the latest calibrateRight or calibrateDown call; true takes the
-        /// success branch and false leads to CalibrationError.
-        /// </summary>
-        bool pieleenMeni = false;
-        /// <summary>
         /// Set by every location button; while it holds, button1_Click keeps the values that the
         /// chosen location sent instead of restoring the defaults.
         /// </summary>
@@ -253,10 +248,7 @@ namespace USB_Generic_HID_reference_application
 
                     // A true result continues the timer at i = 8, so the case 11 message appears
                     // four ticks after this call returns.
-                    pieleenMeni = theReferenceUsbDevice.calibrateRight();
-
-
-                    if (pieleenMeni)
+                    if (theReferenceUsbDevice.calibrateRight())
                     {
                         // Things went the right way i.e. the movement was to the right
                         // Setting of the rotation have been try and is accepted.
@@ -295,9 +287,7 @@ namespace USB_Generic_HID_reference_application
                     ohjeTeksti.Update();
 
                     // Start the calibration 
-                    pieleenMeni = theReferenceUsbDevice.calibrateDown();
-                    
-                    if (pieleenMeni)
+                    if (theReferenceUsbDevice.calibrateDown())
                     {
                         // Things went the right way i.e. the movement was downwards
                         // Setting of the rotation have been set and is accepted.
