@@ -50,7 +50,7 @@ namespace USB_Generic_HID_reference_application
             //First Byte is he Report ID        
             hidReport[0] = 0x00;
             hidReport[1] = 0x30;
-            hidReport[2] = (byte)0x00;
+            hidReport[2] = 0x00;
             hidReport[3] = 0x00;
             hidReport[4] = 0x00;
             hidReport[5] = 0x00;

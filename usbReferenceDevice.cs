@@ -373,7 +373,7 @@ namespace USB_Generic_HID_reference_application
 
             dataToDevice[0] = 0x00;
             dataToDevice[1] = 0xF0;        // read value command -> 0xF0  
-            dataToDevice[2] = ((byte)adress);
+            dataToDevice[2] = (byte)adress;
             dataToDevice[3] = 0x00;
             dataToDevice[4] = 0x00;
 
@@ -389,7 +389,7 @@ namespace USB_Generic_HID_reference_application
             if (dataFromDevice[1] == 0x00) return 0xff;
             else
             {
-                return (int)dataFromDevice[3];
+                return dataFromDevice[3];
             }
         }
         public string collectDebug()
@@ -414,9 +414,7 @@ namespace USB_Generic_HID_reference_application
             {
                 // Byte 1 is taken as a length: that many bytes starting at byte 2 are decoded as
                 // ASCII text.
-                string temp = System.Text.Encoding.ASCII.GetString(dataFromDevice, 2, dataFromDevice[1]);
-                
-                return temp;
+                return Encoding.ASCII.GetString(dataFromDevice, 2, dataFromDevice[1]);
             }
 
         }
